@@ -31,12 +31,15 @@ namespace ClipboardTool
         /// must run before any removal.
         /// </summary>
         XmlDocument HistoryXML = new XmlDocument() { XmlResolver = null };
-        List<ItemClass> ClipboardItemClass = new List<ItemClass>();
+        /// <summary>
+        /// Static, so every instance whose handler is on the ListBox indexes the list last read.
+        /// </summary>
+        static List<ItemClass> ClipboardItemClass = new List<ItemClass>();
         public static List<string> historyList = new List<string>();
         /// <summary>
         /// Index of the highlighted history item; -1 means nothing is highlighted yet.
         /// </summary>
-        int indexClipboard = -1;
+        static int indexClipboard = -1;
         /// <summary>
         /// Static, so RemoveFavorite works on whichever instance last called ReadFavorite.
         /// </summary>
@@ -114,8 +117,9 @@ namespace ClipboardTool
                 listBox.Items.Clear();
                 historyList.Clear();
                 ClipboardItemClass.Clear();
-                // A new handler is attached on every call, so repeated reads stack handlers on the
-                // same ListBox.
+                indexClipboard = -1;
+                // A new handler is attached on every call; the stacked handlers share the static
+                // list and index, so they all mark the same item.
                 listBox.SelectionChanged += (sender, e) =>
                 {
                     ClipboardListBox_SelectionChanged(listBox);
@@ -453,8 +457,8 @@ namespace ClipboardTool
             }
         }
         /// <summary>
-        /// Removes from the XML and ItemClass list only; the caller must remove the ListBox item at
-        /// the same index to keep them aligned.
+        /// Removes from the XML, the ItemClass list and favoriteList; the caller must remove the
+        /// ListBox item at the same index to keep them aligned.
         /// </summary>
         public void RemoveFavorite(int index)
         {
@@ -464,6 +468,7 @@ namespace ClipboardTool
             favoriteXML.SelectSingleNode("root//favorite").RemoveChild(list[index]);
             favoriteXML.Save(FavoriteFile);
             FavoritesItemClass.RemoveAt(index);
+            favoriteList.RemoveAt(index);
         }
         /// <summary>
         /// RemoveAll also clears attributes of the container; the ItemClass list is not cleared
