@@ -14,9 +14,12 @@ namespace ClipboardTool
             // Only the first command-line argument is passed on; none gives an empty string.
             if (e.Args.Length > 0) { args = e.Args.First(); }
             var main = new MainWindow(args);
-            // ShowDialog blocks until the main window closes.
+            bool closed = false;
+            main.Closed += (s, ev) => { closed = true; };
+            // ShowDialog blocks until the main window closes or is hidden; a closed window can't
+            // be shown again.
             main.ShowDialog();
-            main.Show();
+            if (!closed) main.Show();
         }
     }
 }

@@ -64,7 +64,8 @@ namespace ClipboardTool
 
         private void FavoriteLine_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var favorite = this.FavoriteLine.Items.GetItemAt(this.FavoriteLine.SelectedIndex);
+            // SelectedItem is null once the selection is reset to -1 by a delete or clear.
+            var favorite = this.FavoriteLine.SelectedItem;
         }
 
         private void ClearBtn_Click(object sender, RoutedEventArgs e)

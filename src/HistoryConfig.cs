@@ -41,12 +41,17 @@ namespace ClipboardTool
         /// </summary>
         static int indexClipboard = -1;
         /// <summary>
+        /// The selection handler last put on the history ListBox, taken off again by the next Read.
+        /// </summary>
+        static SelectionChangedEventHandler clipboardSelectionHandler;
+        /// <summary>
         /// Static, so RemoveFavorite works on whichever instance last called ReadFavorite.
         /// </summary>
         public static XmlDocument favoriteXML = new XmlDocument() { XmlResolver = null };
         public List<string> favoriteList = new List<string>();
         List<ItemClass> FavoritesItemClass = new List<ItemClass>();
         int indexFavorites = -1;
+        SelectionChangedEventHandler favoritesSelectionHandler;
         /// <summary>
         /// Creates the folder, an empty historyRoot/theHistory document and an empty number file
         /// when any is missing; existing files are left untouched.
@@ -118,12 +123,13 @@ namespace ClipboardTool
                 historyList.Clear();
                 ClipboardItemClass.Clear();
                 indexClipboard = -1;
-                // A new handler is attached on every call; the stacked handlers share the static
-                // list and index, so they all mark the same item.
-                listBox.SelectionChanged += (sender, e) =>
+                // The handler of the last read is taken off first, so one runs per selection.
+                listBox.SelectionChanged -= clipboardSelectionHandler;
+                clipboardSelectionHandler = (sender, e) =>
                 {
                     ClipboardListBox_SelectionChanged(listBox);
                 };
+                listBox.SelectionChanged += clipboardSelectionHandler;
                 foreach (XmlNode node in list)
                 {
                     ListBoxItem HistoryItem = new ListBoxItem();
@@ -391,8 +397,10 @@ namespace ClipboardTool
             CheckFavoriteFile();
             favoriteXML.Load(FavoriteFile); //加载Xml文件
             XmlNodeList list = favoriteXML.SelectSingleNode("root//favorite").ChildNodes;
-            // Attached again on every call, like the history handler.
-            listBox.SelectionChanged += (sender, e) => { FavoritesListBox_SelectionChanged(listBox); };
+            // Replaces the handler of the last call, like the history handler.
+            listBox.SelectionChanged -= favoritesSelectionHandler;
+            favoritesSelectionHandler = (sender, e) => { FavoritesListBox_SelectionChanged(listBox); };
+            listBox.SelectionChanged += favoritesSelectionHandler;
             foreach (XmlNode node in list)
             {
                 ListBoxItem favoriteItem = new ListBoxItem();

@@ -304,6 +304,7 @@ namespace ClipboardTool
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
+            base.OnClosed(e);
             if (m_clipboardHooker == null) return;
             m_clipboardHooker.ClipboardUpdated -= OnClipboardUpdated;
             m_clipboardHooker.Dispose();
@@ -672,10 +673,11 @@ namespace ClipboardTool
 
         /// <summary>
         /// Environment.Exit ends the process as soon as the fade-out finishes, without going
-        /// through the window closing path.
+        /// through the window closing path, so the tray icon is disposed first.
         /// </summary>
         private void Storyboard_Completed_Close(object sender, EventArgs e)
         {
+            notify.Dispose();
             Environment.Exit(Environment.ExitCode);
         }
 
