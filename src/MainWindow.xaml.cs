@@ -63,9 +63,6 @@ namespace ClipboardTool
             m_clipboardHooker = new ClipboardHooker(this);
             m_clipboardHooker.ClipboardUpdated += OnClipboardUpdated;
 
-            //源码初始化
-            base.OnSourceInitialized(e);
-            //第一步 窗体初始化等动作请在OnSourceInitialized()函数中做
             Keys mykeys = Keys.Z;
             switch (Properties.Settings.Default.KeyName)
             {
@@ -86,7 +83,6 @@ namespace ClipboardTool
             hotKey.OnHotKey += ShowHideApp;
         }    
         
-        // 然后，在这里相应事件
         /// <summary>
         /// 如果最小化到托盘，点击托盘图标，可以显示；反之隐藏。
         /// </summary>
