@@ -255,7 +255,6 @@ namespace ClipboardTool
                 {
                     Timer.Enabled = true;
                 }
-                string tw = System.Environment.NewLine;
                 string datetime = null;
 
                 // num is incremented before Save, so the label and the number passed to Save
@@ -280,7 +279,7 @@ namespace ClipboardTool
                     {
                         if (item != Clipboard.GetFileDropList().Count - 1)
                         {
-                            copyText += Clipboard.GetFileDropList()[item] + tw;
+                            copyText += Clipboard.GetFileDropList()[item] + Environment.NewLine;
                         }
                         else copyText += Clipboard.GetFileDropList()[item];
                     }
@@ -366,8 +365,7 @@ namespace ClipboardTool
             // The counter is read back from stored history so numbering continues across restarts.
             num = historyConfig.ReadNum();
             Activate();
-            string parameter = commands;
-            switch (parameter)
+            switch (commands)
             {
                 // "-s" starts the app hidden in the tray. showItem must already exist, which is
                 // why NotifyIconShow runs first.
@@ -431,32 +429,24 @@ namespace ClipboardTool
         {
             // This is true only when the current Windows identity is in the built-in
             // Administrators role.
-            bool result;
-
             WindowsPrincipal windowsPrincipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-            result = windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
-
-            return result;
+            return windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator);
         }
         AppInfo appInfo = new AppInfo();
 
         void AStart()
         {
             AutoStartShotcut asc = new AutoStartShotcut();
-            bool Ck = AutoStartItem.IsChecked;
             // Toggles autostart against the current check state and keeps the AS setting and the
             // check mark in step.
-            if (Ck == true)
+            if (AutoStartItem.IsChecked)
             {
                 //开机自启移除
-                if (Ck == true)
-                {
-                    asc.SetMeAutoStart(false);
-                    Properties.Settings.Default.AS = false;
-                    Properties.Settings.Default.Save();
-                    AutoStartItem.IsChecked = false;
-                    return;
-                }
+                asc.SetMeAutoStart(false);
+                Properties.Settings.Default.AS = false;
+                Properties.Settings.Default.Save();
+                AutoStartItem.IsChecked = false;
+                return;
             }
             else
             {
@@ -502,16 +492,11 @@ namespace ClipboardTool
         {
             // IsCheckable is false, so WPF does not toggle the check. This handler flips it and
             // the GT setting together.
-            bool stat = true;
             var con = Properties.Settings.Default;
-            var isChecked = GetTimesItem.IsChecked;
-            if (isChecked == true)//true：加时间
+            if (GetTimesItem.IsChecked)//true：加时间
             {
-                if (isChecked == stat)
-                {
-                    con.GT = false;
-                    GetTimesItem.IsChecked = false;
-                }
+                con.GT = false;
+                GetTimesItem.IsChecked = false;
             }
             else
             {
