@@ -345,14 +345,14 @@ namespace ClipboardTool
             {
                 weektime.IsChecked = true;
                 //星期天清理
-                if ((int)DateTime.Now.DayOfWeek == 0 && Properties.Settings.Default.CC == true)
+                if (DateTime.Now.DayOfWeek == DayOfWeek.Sunday && Properties.Settings.Default.CC == true)
                 {
                     Properties.Settings.Default.CC = false;
                     historyListBox.Items.Clear();
                     historyConfig.ClearConfig(ref num);
                     System.Windows.MessageBox.Show("已到星期日，自动清理记录完毕！", "清理记录：", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
-                else if ((int)DateTime.Now.DayOfWeek != 0)
+                else if (DateTime.Now.DayOfWeek != DayOfWeek.Sunday)
                 {
                     Properties.Settings.Default.CC = true;
                 }
