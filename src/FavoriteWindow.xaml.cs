@@ -17,23 +17,23 @@ namespace ClipboardTool
     public partial class FavoriteWindow : System.Windows.Window
     {
         //初始历史记录类实例
-        HistoryConfig HistoryConfig = new HistoryConfig();
+        HistoryConfig historyConfig = new HistoryConfig();
         private Storyboard ShowAnimation,CloseAnimation;
-        private NotifyIcon notifyX;
+        private NotifyIcon notify;
         //皮肤助手
-        private ThemeHelper ThemeHelper;
+        private ThemeHelper themeHelper;
         //构造函数
         public FavoriteWindow(ref NotifyIcon notify)
         {
             InitializeComponent();//初始化
-            this.ThemeHelper = new ThemeHelper(this);
-            this.ThemeHelper.CCheck(ClipboardTool.Properties.Settings.Default.Theme, true);//调整风格
+            this.themeHelper = new ThemeHelper(this);
+            this.themeHelper.CCheck(ClipboardTool.Properties.Settings.Default.Theme, true);//调整风格
             // Height starts at 0 so the border never shows at full size before the Show storyboard
             // grows it from 0 to 400 over 0.3 s.
             this.grid1.Height = 0;
             this.ShowAnimation = (Storyboard)this.Resources["Show"];//初始化动画
             this.CloseAnimation = (Storyboard)this.Resources["Close"];//初始化动画
-            notifyX = notify;
+            this.notify = notify;
             this.ShowAnimation.Begin();//开始动画
         }
 
@@ -48,7 +48,7 @@ namespace ClipboardTool
         //当窗口载入
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            this.HistoryConfig.ReadFavorite(this.FavoriteLine);
+            this.historyConfig.ReadFavorite(this.FavoriteLine);
             this.CQChecked.IsChecked = Settings.Default.CopyQuit;
             this.Activate();//让窗口获得焦点
         }
@@ -74,16 +74,16 @@ namespace ClipboardTool
             {
                 // Both calls read SelectedIndex, so the store is updated first, while the
                 // selection still points at the item. List indexes must match store indexes.
-                this.HistoryConfig.RemoveFavorite(this.FavoriteLine.SelectedIndex);
+                this.historyConfig.RemoveFavorite(this.FavoriteLine.SelectedIndex);
                 this.FavoriteLine.Items.RemoveAt(this.FavoriteLine.SelectedIndex);
             }
         }
 
         private void ClearAllBtn_Click(object sender, RoutedEventArgs e)
         {
-                this.HistoryConfig.RemoveAllFavorite();
+                this.historyConfig.RemoveAllFavorite();
                 // Re-reads the store so the list shows what is left after removal.
-                this.HistoryConfig.ReadFavorite(this.FavoriteLine);
+                this.historyConfig.ReadFavorite(this.FavoriteLine);
         }
 
         //当点击复制按钮
@@ -92,12 +92,12 @@ namespace ClipboardTool
             if (this.FavoriteLine.SelectedItem != null)
             {
                 // Text is looked up by list position, so list order must match favoriteList order.
-                string str = this.HistoryConfig.favoriteList[this.FavoriteLine.SelectedIndex];
+                string str = this.historyConfig.favoriteList[this.FavoriteLine.SelectedIndex];
                 // Raised before the clipboard write, so the flag is already set when the clipboard
                 // changes.
                 MainWindow.copyFromApp = true;
                 System.Windows.Clipboard.SetDataObject(str);
-                this.notifyX.ShowBalloonTip(2400, "提醒：", "已复制到剪贴版。", ToolTipIcon.Info);
+                this.notify.ShowBalloonTip(2400, "提醒：", "已复制到剪贴版。", ToolTipIcon.Info);
                 // IsChecked is bool?, so null counts as unchecked.
                 if (CQChecked.IsChecked == true)
                 {

@@ -49,7 +49,7 @@ namespace ClipboardTool
         private Storyboard CloseAnimation;
         private Storyboard CloseDAnimation;
 
-        private ThemeHelper ThemeHelper;
+        private ThemeHelper themeHelper;
 
         private ClipboardHooker m_clipboardHooker;
         /// <summary>
@@ -216,8 +216,8 @@ namespace ClipboardTool
 		{
 			this.InitializeComponent();
 
-            this.ThemeHelper = new ThemeHelper(this);
-            ThemeHelper.CCheck(Properties.Settings.Default.Theme, true);
+            this.themeHelper = new ThemeHelper(this);
+            themeHelper.CCheck(Properties.Settings.Default.Theme, true);
 
             this.commands = command;
 

@@ -20,7 +20,7 @@ namespace ClipboardTool
         /// The helper targets the main window, so saving changes that window's theme, not only this
         /// one.
         /// </summary>
-        public ThemeSetting(Window window,ListBox listBoxx)
+        public ThemeSetting(Window window,ListBox listBox)
         {
             InitializeComponent();
             AppWindow = window;
@@ -28,7 +28,7 @@ namespace ClipboardTool
             Storyboard ShowAnimation = (Storyboard)Resources["Show"];
             CloseAnimation = (Storyboard)Resources["Close"];
             ShowAnimation.Begin();
-            this.listBox = listBoxx;
+            this.listBox = listBox;
         }
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
